@@ -7,6 +7,7 @@ using UnityEngine;
 
 public static class Host
 {
+	static bool loaded;
 	const string Help = "commands: click NAME, touch NAME..., axis NAME VALUE, frames N, show NAME, quit";
 
 	public static void Main(string[] args)
@@ -65,13 +66,23 @@ public static class Host
 		Input.axes.Clear();
 		Input.touches = new Touch[0];
 		Application.platform = RuntimePlatform.WindowsPlayer;
-		Engine.sceneLoader = Scenes.Build;
+		Engine.sceneLoader = () =>
+		{
+			Scenes.Build();
+			loaded = true;
+		};
 		Engine.Load(scene);
 		Frame();
 	}
 
-	/// <summary>One frame of 1/Application.targetFrameRate s where that is set, else 1/60 s.</summary>
-	public static void Frame() => Engine.Frame(1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60));
+	/// <summary>One frame of 1/Application.targetFrameRate s where that is set, else 1/60 s. A scene
+	/// that it loads shows after its own first frame, which follows at once.</summary>
+	public static void Frame()
+	{
+		loaded = false;
+		Engine.Frame(1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60));
+		if (loaded) Frame();
+	}
 
 	public static void Frames(int count)
 	{
@@ -111,8 +122,8 @@ public static class Host
 		Console.WriteLine($"[{Application.loadedLevelName}] on screen: " + string.Join(" ", shown.Select(o =>
 			o.GetComponent(typeof(GUITexture)) is GUITexture g ? $"{o.name}({g.texture?.name})" : o.name)));
 		var texts = shown.Select(o => o.GetComponent(typeof(TextMesh)) as TextMesh).Where(t => t != null).Select(t => t.text)
-			.Concat(Engine.objects.Select(o => o.guiText).Where(t => t != null && t.text != "" && InViewport(t.transform.position)).Select(t => t.text))
-			.Select(t => $"\"{t}\"")
+			.Concat(Engine.objects.Select(o => o.guiText).Where(t => t != null && InViewport(t.transform.position)).Select(t => t.text))
+			.Where(t => t != "").Select(t => $"\"{t}\"")
 			.Concat(GUI.labels.Select(l => $"\"{l.text}\" {l.style.normal.textColor}"));
 		Console.WriteLine("  texts: " + string.Join(", ", texts));
 		Console.WriteLine("  coins: " + PlayerPrefs.GetInt("myCoins"));
