@@ -272,7 +272,7 @@ public class myCarScripts : MonoBehaviour {
 				PlayerPrefs.Save();
 				// Past the last level it returns to the home page instead of saving an
 				// out-of-range level.
-				if(mySelectedLevel>24)
+				if(mySelectedLevel>23)
 				 Application.LoadLevel ("homePage");
 				else{
 				 PlayerPrefs.SetInt("mySelectedLevel", mySelectedLevel);
