@@ -26,7 +26,8 @@ namespace UnityEngine
 			copy.transform.localScale = source.transform.localScale;
 			foreach (var component in source.components.Skip(1))
 			{
-				copy.Add((Component)component.MemberwiseClone());
+				var clone = copy.Add((Component)component.MemberwiseClone());
+				if (clone is MonoBehaviour script) script.started = false;
 			}
 			return copy;
 		}
