@@ -49,8 +49,7 @@ public static class Host
 				break;
 			case "show":
 				var o = Find(words[1]);
-				var forward = o.transform.rotation * new Vector3(0, 0, 1);
-				Console.WriteLine($"{o.name} at {o.transform.position} heading {Mathf.Atan2(forward.x, forward.z) * Mathf.Rad2Deg:0}");
+				Console.WriteLine($"{o.name} at {o.transform.position} heading {Heading(o):0}");
 				return;
 			default:
 				Console.WriteLine(Help);
@@ -90,6 +89,13 @@ public static class Host
 	}
 
 	public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name);
+
+	/// <summary>The compass heading of the object's forward, in degrees: 0 along z, 90 along x.</summary>
+	public static float Heading(GameObject o)
+	{
+		var forward = o.transform.rotation * new Vector3(0, 0, 1);
+		return Mathf.Atan2(forward.x, forward.z) * Mathf.Rad2Deg;
+	}
 
 	/// <summary>Where the main camera shows the object, or null when it is not on screen.</summary>
 	public static Vector3? ScreenPoint(GameObject o)

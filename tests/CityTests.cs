@@ -15,11 +15,7 @@ public class CityTests
 
 	static Vector3 At(string name) => Host.Find(name).transform.position;
 
-	static float Heading(string name)
-	{
-		var forward = Host.Find(name).transform.rotation * new Vector3(0, 0, 1);
-		return Mathf.Atan2(forward.x, forward.z) * Mathf.Rad2Deg;
-	}
+	static float Heading(string name) => Host.Heading(Host.Find(name));
 
 	static void AssertNear(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 0.05f, $"{actual} is not {expected}");
 
