@@ -49,7 +49,7 @@ public static class Host
 				break;
 			case "show":
 				var o = Find(words[1]);
-				Console.WriteLine($"{o.name} at {o.transform.position} heading {Heading(o):0}");
+				Console.WriteLine(o == null ? words[1] + " is not in the scene" : $"{o.name} at {o.transform.position} heading {Heading(o):0}");
 				return;
 			default:
 				Console.WriteLine(Help);
