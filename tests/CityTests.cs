@@ -152,7 +152,7 @@ public class CityTests
 	}
 
 	[Fact]
-	public void TheEnemyPatrolsItsSplineAndStartsOver()
+	public void TheEnemyPatrolsItsSplineFacingAlongItAndStartsOver()
 	{
 		Host.Start("myFinalCity2");
 		// A third of the 14 s pass reaches the second of its four evenly spaced points.
@@ -160,6 +160,8 @@ public class CityTests
 		AssertNear(new Vector3(-60, 0.5f, 40), At("enemy"));
 		Host.Frames(210);
 		Assert.True(Vector3.Distance(new Vector3(-60, 0.5f, 40), At("enemy")) > 10);
+		// Halfway down its last leg it faces south, along its way.
+		Assert.InRange(Math.Abs(Heading("enemy")), 170, 180);
 		Host.Frames(210);
 		AssertNear(new Vector3(-60, 0.5f, 40), At("enemy"));
 	}

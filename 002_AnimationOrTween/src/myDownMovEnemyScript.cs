@@ -10,6 +10,6 @@ public class myDownMovEnemyScript : MonoBehaviour {
 		var path = new GoSpline( myString, false );
 
 		// setIterations(-1) repeats the path without end, facing along it as it moves.
-		Go.to( transform, 14f, new GoTweenConfig().positionPath( path, false, GoLookAtType.TargetTransform, null ).setIterations( -1 ) );
+		Go.to( transform, 14f, new GoTweenConfig().positionPath( path, false, GoLookAtType.NextPathNode, null ).setIterations( -1 ) );
 	}
 }

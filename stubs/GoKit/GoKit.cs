@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
-public enum GoLookAtType { TargetTransform }
+public enum GoLookAtType { NextPathNode, TargetTransform }
 
 /// <summary>A path through points given as "x,y,z" separated by ";": a Catmull-Rom curve or
 /// straight lines, its time split between the segments by their length.</summary>
@@ -46,6 +46,7 @@ public class GoTweenConfig
 	internal Vector3 endPosition;
 	internal GoSpline path;
 	internal bool relative;
+	internal GoLookAtType lookAtType;
 	internal Transform lookTarget;
 	internal int iterations = 1;
 
@@ -56,12 +57,13 @@ public class GoTweenConfig
 		return this;
 	}
 
-	/// <summary>Moves along the path (from where the target starts, when relative), looking at
-	/// lookTarget, or along the path when that is null.</summary>
+	/// <summary>Moves along the path (from where the target starts, when relative), facing along
+	/// it (NextPathNode) or looking at lookTarget, when there is one (TargetTransform).</summary>
 	public GoTweenConfig positionPath(GoSpline path, bool relative, GoLookAtType lookAtType, Transform lookTarget)
 	{
 		this.path = path;
 		this.relative = relative;
+		this.lookAtType = lookAtType;
 		this.lookTarget = lookTarget;
 		return this;
 	}
@@ -167,7 +169,7 @@ public class GoTween : AbstractGoTween
 		else
 		{
 			var next = config.path.getPoint(t) + (config.relative ? start : Vector3.zero);
-			if (config.lookTarget != null) target.LookAt(config.lookTarget);
+			if (config.lookAtType == GoLookAtType.TargetTransform) { if (config.lookTarget != null) target.LookAt(config.lookTarget); }
 			else if ((next - target.position).magnitude > 0) target.rotation = Quaternion.LookRotation(next - target.position);
 			target.position = next;
 		}
