@@ -134,7 +134,7 @@ public static class Scenes
 		car.AddComponent<carcollide>();
 		MonoBehaviour drive = passenger ? car.AddComponent<myPassengerScript>() : car.AddComponent<myCarScripts>();
 		var camera = MainCamera(V(0, 30, 0), Quaternion.Euler(90, 0, 0), 10, car.transform);
-		camera.AddComponent<FSPDisplay>();
+		camera.AddComponent<FPSDisplay>();
 		camera.AddComponent<ShowFps>();
 		var minimap = Obj("minimap", V(0, 100, 0));
 		minimap.AddComponent<Camera>();

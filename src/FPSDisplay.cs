@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class FSPDisplay : MonoBehaviour
+public class FPSDisplay : MonoBehaviour
 {
 	public float deltaTime;
 
@@ -18,19 +18,18 @@ public class FSPDisplay : MonoBehaviour
 		int w = Screen.width;
 		int h = Screen.height;
 		GUIStyle style = new GUIStyle();
-		Rect rect = new Rect(20f, 20f, (float)w, (float)(h * 2 / 100));
+		Rect rect = new Rect(20f, 20f, w, h * 2 / 100);
 		style.alignment = TextAnchor.UpperLeft;
 		// Both the font size and the rect height are 2% of screen height with integer division, so
 		// 1080 px gives 21.
 		style.fontSize = h * 2 / 100;
 		float msec = deltaTime * 1000f;
 		float fps = 1f / deltaTime;
-		float timeScale = Time.deltaTime;
-		if ((double)fps < 10.0)
+		if (fps < 10f)
 		{
 			style.normal.textColor = new Color(1f, 0f, 0f, 1f);
 		}
-		else if ((double)fps < 30.0)
+		else if (fps < 30f)
 		{
 			style.normal.textColor = new Color(1f, 0.92f, 0.016f, 1f);
 		}
@@ -40,7 +39,7 @@ public class FSPDisplay : MonoBehaviour
 		}
 		// Time.deltaTime is 0 while timeScale is 0, so the label turns fully transparent during
 		// pause.
-		if (timeScale == 0)
+		if (Time.deltaTime == 0)
 		{
 			style.normal.textColor = new Color(0f, 0f, 0f, 0f);
 		}
