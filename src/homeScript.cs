@@ -14,18 +14,15 @@ public class homeScript : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		int flag = 1111;
-		Vector3 pos = loadingText.transform.position;
-		pos.y = flag;
-		loadingText.transform.position = pos;
+		Vector3 loadingPos = loadingText.transform.position;
+		loadingPos.y = 1111;
+		loadingText.transform.position = loadingPos;
 		// The rate button stays off screen once the bonus has been claimed.
-		flag = PlayerPrefs.GetInt("rateDone");
-		if (flag == 1)
+		if (PlayerPrefs.GetInt("rateDone") == 1)
 		{
-			int num = 11111;
-			Vector3 pos2 = rateBtn.transform.position;
-			pos2.y = num;
-			rateBtn.transform.position = pos2;
+			Vector3 ratePos = rateBtn.transform.position;
+			ratePos.y = 11111;
+			rateBtn.transform.position = ratePos;
 		}
 	}
 
@@ -37,14 +34,13 @@ public class homeScript : MonoBehaviour
 			RaycastHit hit = default(RaycastHit);
 			// True only when this click closed the mafia notice, so the buttons it uncovered
 			// ignore the same click.
-			bool flag = false;
+			bool noticeClosed = false;
 			if (mafiaComing.collider.Raycast(inputRay, out hit, 500f))
 			{
-				flag = true;
-				int num = 1111;
-				Vector3 pos = mafiaComing.transform.position;
-				pos.y = num;
-				mafiaComing.transform.position = pos;
+				noticeClosed = true;
+				Vector3 noticePos = mafiaComing.transform.position;
+				noticePos.y = 1111;
+				mafiaComing.transform.position = noticePos;
 				Vector3 storyPos = storyBtn.transform.position;
 				storyPos.y = 3.289838f;
 				storyBtn.transform.position = storyPos;
@@ -58,8 +54,7 @@ public class homeScript : MonoBehaviour
 				carPos.y = -0.07622242f;
 				carBtn.transform.position = carPos;
 			}
-			else flag = false;
-			if (storyBtn.collider.Raycast(inputRay, out hit, 500f) && !flag)
+			if (storyBtn.collider.Raycast(inputRay, out hit, 500f) && !noticeClosed)
 			{
 				myCarScripts.gameMode = 1;
 				Vector3 loadingPos = loadingText.transform.position;
@@ -67,7 +62,7 @@ public class homeScript : MonoBehaviour
 				loadingText.transform.position = loadingPos;
 				Application.LoadLevel("levelSelectScene");
 			}
-			if (taxiBtn.collider.Raycast(inputRay, out hit, 500f) && !flag)
+			if (taxiBtn.collider.Raycast(inputRay, out hit, 500f) && !noticeClosed)
 			{
 				myCarScripts.gameMode = 2;
 				Vector3 loadingPos = loadingText.transform.position;
@@ -77,30 +72,25 @@ public class homeScript : MonoBehaviour
 			}
 			// Mafia mode has no scene; it hides the menu buttons and shows the notice, which the
 			// next click closes.
-			if (mafiaBtn.collider.Raycast(inputRay, out hit, 500f) && !flag)
+			if (mafiaBtn.collider.Raycast(inputRay, out hit, 500f) && !noticeClosed)
 			{
-				int num = 1;
-				Vector3 pos = mafiaComing.transform.position;
-				pos.y = num;
-				mafiaComing.transform.position = pos;
-				num = 1111;
-				Vector3 pos2 = storyBtn.transform.position;
-				pos2.y = num;
-				storyBtn.transform.position = pos2;
-				num = 1111;
-				Vector3 pos3 = taxiBtn.transform.position;
-				pos3.y = num;
-				taxiBtn.transform.position = pos3;
-				num = 1111;
-				Vector3 pos4 = mafiaBtn.transform.position;
-				pos4.y = num;
-				mafiaBtn.transform.position = pos4;
-				num = 1111;
-				Vector3 pos5 = carBtn.transform.position;
-				pos5.y = num;
-				carBtn.transform.position = pos5;
+				Vector3 noticePos = mafiaComing.transform.position;
+				noticePos.y = 1;
+				mafiaComing.transform.position = noticePos;
+				Vector3 storyPos = storyBtn.transform.position;
+				storyPos.y = 1111;
+				storyBtn.transform.position = storyPos;
+				Vector3 taxiPos = taxiBtn.transform.position;
+				taxiPos.y = 1111;
+				taxiBtn.transform.position = taxiPos;
+				Vector3 mafiaPos = mafiaBtn.transform.position;
+				mafiaPos.y = 1111;
+				mafiaBtn.transform.position = mafiaPos;
+				Vector3 carPos = carBtn.transform.position;
+				carPos.y = 1111;
+				carBtn.transform.position = carPos;
 			}
-			if (carBtn.collider.Raycast(inputRay, out hit, 500f) && !flag)
+			if (carBtn.collider.Raycast(inputRay, out hit, 500f) && !noticeClosed)
 			{
 				Vector3 loadingPos = loadingText.transform.position;
 				loadingPos.y = 0.72f;
@@ -110,9 +100,8 @@ public class homeScript : MonoBehaviour
 			if (rateBtn.collider.Raycast(inputRay, out hit, 500f))
 			{
 				int myCoins = PlayerPrefs.GetInt("myCoins");
-				int num2 = PlayerPrefs.GetInt("rateDone");
 				// The 500 coin bonus is paid once; later clicks only reopen the store page.
-				if (num2 != 1)
+				if (PlayerPrefs.GetInt("rateDone") != 1)
 				{
 					myCoins += 500;
 					PlayerPrefs.SetInt("myCoins", myCoins);
