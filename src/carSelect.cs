@@ -105,7 +105,7 @@ public class carSelect : MonoBehaviour
 			}
 		}
 		// Rises 0.18 per frame until y reaches 3, so it can overshoot 3 by up to 0.18.
-		if (!isAddCylinderPos && !(myCylinder.transform.position.y >= 3f))
+		if (!isAddCylinderPos && myCylinder.transform.position.y < CylinderDefaultPos)
 		{
 			Vector3 cylinderUp = myCylinder.transform.position;
 			cylinderUp.y = myCylinder.transform.position.y + 0.18f;
