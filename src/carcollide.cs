@@ -26,7 +26,7 @@ public class carcollide : MonoBehaviour {
 			// to 0 above.
 			if(myCarScripts.gameMode==2){
 				myCarScripts.currentTarget=-1;
-				myCarScripts.PassengeerPicked++;
+				myCarScripts.PassengerPicked++;
 			}
 	
 		

@@ -81,11 +81,11 @@ public class myCarScripts : MonoBehaviour {
 	/// <summary>
 	/// Entry i is the target route for saved level i. Index 0 is mission1Target.
 	/// </summary>
-	public ArrayList myArrayList = new ArrayList(); 
+	public ArrayList myTargetList = new ArrayList(); 
 	/// <summary>
-	/// Entry i is the start transform for saved level i, parallel to myArrayList.
+	/// Entry i is the start transform for saved level i, parallel to myTargetList.
 	/// </summary>
-	public ArrayList myArrayList1 = new ArrayList();
+	public ArrayList myInitPosList = new ArrayList();
 	
 	public Transform[] myPassengerArr;
 	
@@ -107,7 +107,7 @@ public class myCarScripts : MonoBehaviour {
  	/// <summary>
  	/// Its parity chooses whether myTarget1 or myTarget2 marks the current passenger spot.
  	/// </summary>
- 	public static int PassengeerPicked;
+ 	public static int PassengerPicked;
  	public GameObject myFinalCar;
  	
  	public float[] topSpeedArr;
@@ -165,12 +165,12 @@ public class myCarScripts : MonoBehaviour {
 			mySelectedLevel = PlayerPrefs.GetInt("mySelectedLevel");
 			// Only x, z and rotation are taken from the level start, so the car keeps its own
 			// height.
-			Transform temp = myArrayList1[mySelectedLevel] as Transform;
+			Transform initPos = myInitPosList[mySelectedLevel] as Transform;
 			
-			transform.position = new Vector3(temp.position.x, transform.position.y, transform.position.z);
-	        transform.position = new Vector3(transform.position.x, transform.position.y, temp.position.z);
-	        transform.rotation = temp.rotation;
-	        myTransform = myArrayList[mySelectedLevel] as Transform[];
+			transform.position = new Vector3(initPos.position.x, transform.position.y, transform.position.z);
+	        transform.position = new Vector3(transform.position.x, transform.position.y, initPos.position.z);
+	        transform.rotation = initPos.rotation;
+	        myTransform = myTargetList[mySelectedLevel] as Transform[];
 	        
 	        totalTargets = myTransform.Length;
 	        currentTarget = 0;
@@ -178,19 +178,19 @@ public class myCarScripts : MonoBehaviour {
 	        myLookTarget = myTarget;
 		}else if(gameMode==2){
 			currentTarget = -1;
-			PassengeerPicked = 0;
+			PassengerPicked = 0;
 			totalTargets = 99999999;
 			isCarOffRoad = 360;
 			isGameOver = false;
 			isGameComplete = false;
 			// The upper bound is exclusive, so start indices run from 1 to 23 and never include 0
 			// or the last entry.
-			int tempVal  = Random.Range(1, 24);
-			Transform temp = myArrayList1[tempVal] as Transform;
+			int initIndex  = Random.Range(1, 24);
+			Transform initPos = myInitPosList[initIndex] as Transform;
 			
-			transform.position = new Vector3(temp.position.x, transform.position.y, transform.position.z);
-	        transform.position = new Vector3(transform.position.x, transform.position.y, temp.position.z);
-	        transform.rotation = temp.rotation;
+			transform.position = new Vector3(initPos.position.x, transform.position.y, transform.position.z);
+	        transform.position = new Vector3(transform.position.x, transform.position.y, initPos.position.z);
+	        transform.rotation = initPos.rotation;
 		}
 	
 	}
@@ -218,10 +218,8 @@ public class myCarScripts : MonoBehaviour {
 			levelCleared.transform.localPosition = new Vector3(0, levelCleared.transform.localPosition.y, levelCleared.transform.localPosition.z);
 			// These reads and the unlock check below run on every frame while the cleared screen
 			// shows. Once the count is past level + 1 the condition stops it from growing further.
-			int unlockedLevels = new int();
-			int level = new int();
-			unlockedLevels = PlayerPrefs.GetInt("myUnlockedLevels1");
-			level =  PlayerPrefs.GetInt("mySelectedLevel");
+			int unlockedLevels = PlayerPrefs.GetInt("myUnlockedLevels1");
+			int level =  PlayerPrefs.GetInt("mySelectedLevel");
 			if(isCoinsAdded==1){
 			isCoinsAdded =0;
 			int myCoins = PlayerPrefs.GetInt("myCoins");
@@ -296,10 +294,10 @@ public class myCarScripts : MonoBehaviour {
 			// -1 means no current passenger. Any pickups are paid once, then a new spot is drawn,
 			// from index 1 up to Length-1.
 			if(currentTarget==-1){
-				if(PassengeerPicked>0){
+				if(PassengerPicked>0){
 				// Each pickup is worth 100, so 3 pickups add 300 coins.
-				myNoticeText.text = ""+PassengeerPicked+" X 100 coins added";
-				int totalCoins = PassengeerPicked*100;
+				myNoticeText.text = ""+PassengerPicked+" X 100 coins added";
+				int totalCoins = PassengerPicked*100;
 				int myCoins = PlayerPrefs.GetInt("myCoins");
 				myCoins = myCoins+totalCoins;
 				PlayerPrefs.SetInt("myCoins", myCoins);
@@ -312,7 +310,7 @@ public class myCarScripts : MonoBehaviour {
 			// Each frame the notice moves up by 0.01 in y until the next draw resets it to 0.5.
 			myNoticeText.transform.position = new Vector3(myNoticeText.transform.position.x, myNoticeText.transform.position.y+0.01f, myNoticeText.transform.position.z);
 			}
-			if(PassengeerPicked%2==0){
+			if(PassengerPicked%2==0){
 			// A y of 5555 lifts the unused markers out of the play area, leaving only the active
 			// one visible.
 			myTarget.transform.position = new Vector3(myTarget.transform.position.x, 5555, myTarget.transform.position.z);
@@ -419,55 +417,54 @@ public class myCarScripts : MonoBehaviour {
 	myCarList.Add(myCar15);
 	myCarList.Add(myCar16);
 	myCarList.Add(myCar17);
-	myArrayList.Add(mission1Target); 
-	myArrayList.Add(mission2Target); 
-	myArrayList.Add(mission3Target); 
-	myArrayList.Add(mission4Target); 
-	myArrayList.Add(mission5Target); 
-	myArrayList.Add(mission6Target); 
-	myArrayList.Add(mission7Target); 
-	myArrayList.Add(mission8Target); 
-	myArrayList.Add(mission9Target); 
-	myArrayList.Add(mission10Target); 
-	myArrayList.Add(mission11Target); 
-	myArrayList.Add(mission12Target); 
-	myArrayList.Add(mission13Target); 
-	myArrayList.Add(mission14Target); 
-	myArrayList.Add(mission15Target); 
-	myArrayList.Add(mission16Target); 
-	myArrayList.Add(mission17Target); 
-	myArrayList.Add(mission18Target); 
-	myArrayList.Add(mission19Target); 
-	myArrayList.Add(mission20Target); 
-	myArrayList.Add(mission21Target); 
-	myArrayList.Add(mission22Target); 
-	myArrayList.Add(mission23Target); 
-	myArrayList.Add(mission24Target); 
+	myTargetList.Add(mission1Target); 
+	myTargetList.Add(mission2Target); 
+	myTargetList.Add(mission3Target); 
+	myTargetList.Add(mission4Target); 
+	myTargetList.Add(mission5Target); 
+	myTargetList.Add(mission6Target); 
+	myTargetList.Add(mission7Target); 
+	myTargetList.Add(mission8Target); 
+	myTargetList.Add(mission9Target); 
+	myTargetList.Add(mission10Target); 
+	myTargetList.Add(mission11Target); 
+	myTargetList.Add(mission12Target); 
+	myTargetList.Add(mission13Target); 
+	myTargetList.Add(mission14Target); 
+	myTargetList.Add(mission15Target); 
+	myTargetList.Add(mission16Target); 
+	myTargetList.Add(mission17Target); 
+	myTargetList.Add(mission18Target); 
+	myTargetList.Add(mission19Target); 
+	myTargetList.Add(mission20Target); 
+	myTargetList.Add(mission21Target); 
+	myTargetList.Add(mission22Target); 
+	myTargetList.Add(mission23Target); 
+	myTargetList.Add(mission24Target); 
 	
-	myArrayList1.Add(mission1InitPos); 
-	myArrayList1.Add(mission2InitPos); 
-	myArrayList1.Add(mission3InitPos); 
-	myArrayList1.Add(mission4InitPos); 
-	myArrayList1.Add(mission5InitPos); 
-	myArrayList1.Add(mission6InitPos); 
-	myArrayList1.Add(mission7InitPos); 
-	myArrayList1.Add(mission8InitPos); 
-	myArrayList1.Add(mission9InitPos); 
-	myArrayList1.Add(mission10InitPos); 
-	myArrayList1.Add(mission11InitPos); 
-	myArrayList1.Add(mission12InitPos); 
-	myArrayList1.Add(mission13InitPos); 
-	myArrayList1.Add(mission14InitPos); 
-	myArrayList1.Add(mission15InitPos); 
-	myArrayList1.Add(mission16InitPos); 
-	myArrayList1.Add(mission17InitPos); 
-	myArrayList1.Add(mission18InitPos); 
-	myArrayList1.Add(mission19InitPos); 
-	myArrayList1.Add(mission20InitPos); 
-	myArrayList1.Add(mission21InitPos); 
-	myArrayList1.Add(mission22InitPos); 
-	myArrayList1.Add(mission23InitPos); 
-	myArrayList1.Add(mission24InitPos); 
- Application.targetFrameRate = 30;
+	myInitPosList.Add(mission1InitPos); 
+	myInitPosList.Add(mission2InitPos); 
+	myInitPosList.Add(mission3InitPos); 
+	myInitPosList.Add(mission4InitPos); 
+	myInitPosList.Add(mission5InitPos); 
+	myInitPosList.Add(mission6InitPos); 
+	myInitPosList.Add(mission7InitPos); 
+	myInitPosList.Add(mission8InitPos); 
+	myInitPosList.Add(mission9InitPos); 
+	myInitPosList.Add(mission10InitPos); 
+	myInitPosList.Add(mission11InitPos); 
+	myInitPosList.Add(mission12InitPos); 
+	myInitPosList.Add(mission13InitPos); 
+	myInitPosList.Add(mission14InitPos); 
+	myInitPosList.Add(mission15InitPos); 
+	myInitPosList.Add(mission16InitPos); 
+	myInitPosList.Add(mission17InitPos); 
+	myInitPosList.Add(mission18InitPos); 
+	myInitPosList.Add(mission19InitPos); 
+	myInitPosList.Add(mission20InitPos); 
+	myInitPosList.Add(mission21InitPos); 
+	myInitPosList.Add(mission22InitPos); 
+	myInitPosList.Add(mission23InitPos); 
+	myInitPosList.Add(mission24InitPos); 
 	}
 }

@@ -157,6 +157,5 @@ public class myPassengerScript : MonoBehaviour {
 	public void Main (){
 	// Sets the frame rate only and fills no lists.
 	Application.targetFrameRate = 30;
- Application.targetFrameRate = 30;
 	}
 }
