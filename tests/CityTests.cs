@@ -74,7 +74,10 @@ public class CityTests
 		Host.Start("myFinalCity2");
 		Host.Frame();
 		Host.Find("car").transform.position = At("myTarget1");
-		Host.Frames(2);
+		Host.Frame();
+		// Off the spot, so that a draw of the same spot again is not picked up at once.
+		Host.Find("car").transform.position = new Vector3(0, 0, -100);
+		Host.Frame();
 		var taxi = (myCarScripts)Host.Find("car").GetComponent(typeof(myCarScripts));
 		Assert.Equal("1 X 100 coins added", taxi.myNoticeText.text);
 		Assert.Equal(100, PlayerPrefs.GetInt("myCoins"));
