@@ -38,7 +38,7 @@ public class carcollide : MonoBehaviour {
 	}
 	
 	void  OnTriggerStay ( Collider other  ){
-		if(other.gameObject.tag=="road")myCarScripts.isCarOffRoad=310;
+		if(other.gameObject.tag=="road")myCarScripts.offRoadCountdown=310;
 		if(other.gameObject.tag=="enemy")myCarScripts.isGameOver=true;
 		}
 }

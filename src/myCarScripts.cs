@@ -94,10 +94,10 @@ public class myCarScripts : MonoBehaviour {
 	public static int currentTarget;
 	public static bool isGameComplete;
 	/// <summary>
-	/// Frame countdown rather than a flag. It starts at 360 and the game is lost when it drops to
-	/// 300, about 60 frames later unless other code raises it again.
+	/// Starts at 360 and the game is lost when it drops to 300, about 60 frames later unless other
+	/// code raises it again.
 	/// </summary>
-	public static int isCarOffRoad = 360;
+	public static int offRoadCountdown = 360;
 	public Transform[] myTransform;
  	/// <summary>
  	/// 1 is the level route and 2 is passenger pickup. It is static, so it keeps its value across
@@ -154,12 +154,12 @@ public class myCarScripts : MonoBehaviour {
         // topSpeedArr[1], maxSpeed is 20. A zero at index 1 divides by zero.
         maxSpeed = 10.0f *topSpeedArr[myCar]/ topSpeedArr[1];
         maxRotate = 40.0f *handlingdArr[myCar]/ handlingdArr[1];
-        isCarOffRoad = 360;
+        offRoadCountdown = 360;
         isGameOver = false;
 		int mySelectedLevel = PlayerPrefs.GetInt("mySelectedLevel");
 		if(gameMode==1){
 			currentTarget = 0;
-			isCarOffRoad = 360;
+			offRoadCountdown = 360;
 			isGameOver = false;
 			isGameComplete = false;
 			mySelectedLevel = PlayerPrefs.GetInt("mySelectedLevel");
@@ -180,7 +180,7 @@ public class myCarScripts : MonoBehaviour {
 			currentTarget = -1;
 			PassengerPicked = 0;
 			totalTargets = 99999999;
-			isCarOffRoad = 360;
+			offRoadCountdown = 360;
 			isGameOver = false;
 			isGameComplete = false;
 			// The upper bound is exclusive, so start indices run from 1 to 23 and never include 0
@@ -283,8 +283,8 @@ public class myCarScripts : MonoBehaviour {
 		if(!isGameOver && !isGameComplete){
 		// Counts down one per frame even while the car drives, so the round is lost after 60
 		// frames.
-		isCarOffRoad = isCarOffRoad-1;
-		if(isCarOffRoad<=300)
+		offRoadCountdown = offRoadCountdown-1;
+		if(offRoadCountdown<=300)
 		isGameOver=true;
 		
 		if(gameMode==1){

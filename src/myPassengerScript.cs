@@ -30,14 +30,14 @@ public class myPassengerScript : MonoBehaviour {
 	/// <summary>
 	/// The same 360 to 300 countdown as in myCarScripts, which ends the game after 60 frames.
 	/// </summary>
-	public static int isCarOffRoad = 360;
+	public static int offRoadCountdown = 360;
 	public Transform[] myTransform;
 	public float translation;
 	public float rotation;
 
 	public void Start () {
 		currentTarget = 0;
-		isCarOffRoad = 360;
+		offRoadCountdown = 360;
 		isGameOver = false;
 		isGameComplete = false;
 		// At 1280 px wide the font size is 48.
@@ -90,8 +90,8 @@ public class myPassengerScript : MonoBehaviour {
 		}
 		
 		if(!isGameOver && !isGameComplete){
-		isCarOffRoad = isCarOffRoad-1;
-		if(isCarOffRoad<=300)
+		offRoadCountdown = offRoadCountdown-1;
+		if(offRoadCountdown<=300)
 		isGameOver=true;
 		// This reads myTransform, not mission1Target. That overwrites the position set in Start
 		// and needs myTransform to cover the index drawn there.
