@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Counts frames and, about once per updateInterval seconds of real time, shows average frame time
@@ -49,7 +48,7 @@ public class ShowFps : MonoBehaviour
 			// finite when fps is 0.
 			float fps = (float)(frames / (now - lastInterval));
 			float ms = 1000f / Mathf.Max(fps, 0.00001f);
-			gui.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(ms.ToString("f1"), "ms "), fps.ToString("f2")), "FPS");
+			gui.text = ms.ToString("f1") + "ms " + fps.ToString("f2") + "FPS";
 			frames = 0;
 			lastInterval = now;
 		}

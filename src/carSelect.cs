@@ -66,13 +66,13 @@ public class carSelect : MonoBehaviour
 			myCarIndex = 0;
 			PlayerPrefs.SetInt("myCarIndex", myCarIndex);
 		}
-		((TextMesh)topSpeed.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("TopSpeed : ", topSpeedArr[myCarIndex]);
-		((TextMesh)handling.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Handling : ", handlingdArr[myCarIndex]), "%");
-		((TextMesh)acceleration.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("Acceleration : ", accelerationArr[myCarIndex]);
-		((TextMesh)price.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, priceArr[myCarIndex]);
+		((TextMesh)topSpeed.GetComponent(typeof(TextMesh))).text = "TopSpeed : " + topSpeedArr[myCarIndex];
+		((TextMesh)handling.GetComponent(typeof(TextMesh))).text = "Handling : " + handlingdArr[myCarIndex] + "%";
+		((TextMesh)acceleration.GetComponent(typeof(TextMesh))).text = "Acceleration : " + accelerationArr[myCarIndex];
+		((TextMesh)price.GetComponent(typeof(TextMesh))).text = "" + priceArr[myCarIndex];
 		// Needs Main to have filled myCarList and the stat lists before this point.
 		myCarObject = (GameObject)UnityEngine.Object.Instantiate(myCarList[myCarIndex] as GameObject);
-		((TextMesh)myCoinsText.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("myCoins"));
+		((TextMesh)myCoinsText.GetComponent(typeof(TextMesh))).text = "" + PlayerPrefs.GetInt("myCoins");
 		// Cars above index 2 start at half scale; Update sets them to 0.7 from the next frame on.
 		if (myCarIndex > 2)
 		{
@@ -139,7 +139,7 @@ public class carSelect : MonoBehaviour
 		}
 		// An owned car shows Select and an unowned one shows Buy; the other button is moved to y
 		// 1111, out of view.
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("mySelectedCar", myCarIndex)) == 1)
+		if (PlayerPrefs.GetInt("mySelectedCar" + myCarIndex) == 1)
 		{
 			Vector3 selectPos = selectBtn.transform.position;
 			selectPos.y = 7.467359f;
@@ -184,10 +184,10 @@ public class carSelect : MonoBehaviour
 			}
 			isAddCylinderPos = true;
 		}
-		((TextMesh)topSpeed.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("TopSpeed : ", topSpeedArr[myCarIndex]);
-		((TextMesh)handling.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Handling : ", handlingdArr[myCarIndex]), "%");
-		((TextMesh)acceleration.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("Acceleration : ", accelerationArr[myCarIndex]);
-		((TextMesh)price.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, priceArr[myCarIndex]);
+		((TextMesh)topSpeed.GetComponent(typeof(TextMesh))).text = "TopSpeed : " + topSpeedArr[myCarIndex];
+		((TextMesh)handling.GetComponent(typeof(TextMesh))).text = "Handling : " + handlingdArr[myCarIndex] + "%";
+		((TextMesh)acceleration.GetComponent(typeof(TextMesh))).text = "Acceleration : " + accelerationArr[myCarIndex];
+		((TextMesh)price.GetComponent(typeof(TextMesh))).text = "" + priceArr[myCarIndex];
 		if (menuBtn.collider.Raycast(ray, out hitInfo, 500f))
 		{
 			Application.LoadLevel("homePage");
@@ -215,13 +215,13 @@ public class carSelect : MonoBehaviour
 		if (yesBtn.collider.Raycast(ray, out hitInfo, 500f))
 		{
 			int coins = PlayerPrefs.GetInt("myCoins");
-			int carPrice = RuntimeServices.UnboxInt32(priceArr[myCarIndex]);
+			int carPrice = (int)priceArr[myCarIndex];
 			// Coins must cover the full price. On success, ownership and the new balance are saved
 			// and the panel and arrows return to their places.
 			if (coins >= carPrice)
 			{
 				coins -= carPrice;
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition("mySelectedCar", myCarIndex), 1);
+				PlayerPrefs.SetInt("mySelectedCar" + myCarIndex, 1);
 				PlayerPrefs.SetInt("myCoins", coins);
 				Vector3 garagePos = myGarage.transform.position;
 				garagePos.y = 1000.4f;
@@ -232,7 +232,7 @@ public class carSelect : MonoBehaviour
 				Vector3 prevPos = prevBtn.transform.position;
 				prevPos.y = 4.148887f;
 				prevBtn.transform.position = prevPos;
-				((TextMesh)myCoinsText.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("myCoins"));
+				((TextMesh)myCoinsText.GetComponent(typeof(TextMesh))).text = "" + PlayerPrefs.GetInt("myCoins");
 			}
 			else
 			{
